@@ -1,0 +1,48 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Exits the app after the Back key is released twice.
+/// </summary>
+public class Tapexit : MonoBehaviour
+{
+    public Text Exit;
+    private uint exitCount;
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    public void Update()
+    {
+
+        // Each release of Back counts once and shows the "back" hint under Canvas.
+        if (Input.GetKeyUp(KeyCode.Escape))
+        {
+            exitCount++;
+            GameObject gameObject = GameObject.Find("Canvas");
+            gameObject.transform.Find("back").gameObject.SetActive(true);
+        }
+
+        // On the second press, any pending reset is cancelled before quitting.
+        if (exitCount == 2)
+        {
+            CancelInvoke("disableDoubleClick");
+            Application.Quit();
+
+        }
+    }
+    /// <summary>
+    /// Clears the press count and hides the hint again.
+    /// </summary>
+    private void disableDoubleClick()
+    {
+        exitCount = 0;
+        GameObject gameObject = GameObject.Find("Canvas");
+        gameObject.transform.Find("back").gameObject.SetActive(false);
+    }
+
+}
