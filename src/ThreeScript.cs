@@ -268,6 +268,7 @@ public class ThreeScript: MonoBehaviour, ITrackableEventHandler
             wordsound2US.Stop ();
             wordsound3US.Stop ();
             allobj1soundTelugu.Stop ();
+            allobj1soundHindi.Stop ();
             GameObject canvas  = GameObject.Find("Canvas");
             canvas.transform.Find("MSG").gameObject.SetActive(true);
         }
