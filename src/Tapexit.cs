@@ -25,6 +25,7 @@ public class Tapexit : MonoBehaviour
             exitCount++;
             GameObject gameObject = GameObject.Find("Canvas");
             gameObject.transform.Find("back").gameObject.SetActive(true);
+            Invoke("disableDoubleClick", 1.0f);
         }
 
         // On the second press, any pending reset is cancelled before quitting.
