@@ -15,7 +15,7 @@ namespace UnityEngine
         internal static (float x, float y)? tap;
 
         // Seconds since the scene started.
-        public static float time { get; private set; }
+        internal static float time;
 
         // The GUI buttons drawn in the last frame.
         public static IReadOnlyList<Texture2D> ButtonsDrawn => buttonsDrawn;
