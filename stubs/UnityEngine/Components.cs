@@ -69,10 +69,7 @@ namespace UnityEngine
         public float fieldOfView = 60;
 
         // The first enabled camera on an active object tagged "MainCamera".
-        public static Camera main => GameObject.all
-            .Where(g => g.tag == "MainCamera" && g.activeInHierarchy)
-            .Select(g => g.GetComponent<Camera>())
-            .FirstOrDefault(c => c != null && c.enabled);
+        public static Camera main => FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled && c.gameObject.tag == "MainCamera");
 
         // The stand-in renders with the main camera alone.
         public static Camera current => main;

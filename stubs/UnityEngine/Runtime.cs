@@ -122,9 +122,10 @@ namespace UnityEngine
             header[9] = 2; // RGB
             Chunk(png, "IHDR", header);
             var pixels = new MemoryStream();
+            var blankRow = new byte[1 + Screen.width * 3]; // filter byte, then black pixels
             using (var z = new ZLibStream(pixels, CompressionLevel.Optimal, true))
                 for (int row = 0; row < Screen.height; row++)
-                    z.Write(new byte[1 + Screen.width * 3]);
+                    z.Write(blankRow);
             Chunk(png, "IDAT", pixels.ToArray());
             Chunk(png, "IEND", Array.Empty<byte>());
             File.WriteAllBytes(path, png.ToArray());
