@@ -233,13 +233,22 @@ public class Session
         var sounds = UnityEngine.Object.FindObjectsOfType<AudioSource>().Where(a => a.isPlaying).Select(a => PathOf(a.gameObject));
         var clips = UnityEngine.Object.FindObjectsOfType<Animation>().Where(a => a.enabled)
             .SelectMany(a => a.Cast<AnimationState>().Where(s => s.enabled).Select(s => PathOf(a.gameObject) + " \"" + s.name + "\""));
-        var models = UnityEngine.Object.FindObjectsOfType<Renderer>().Where(r => r.enabled).Select(r => PathOf(r.gameObject));
+        var models = UnityEngine.Object.FindObjectsOfType<Renderer>().Where(r => r.enabled).Select(r => PathOf(r.gameObject) + Pose(r.transform));
         var canvas = Canvas.transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.gameObject.name);
         var buttons = PlayerLoop.ButtonsDrawn.Select(t => t.name).Distinct();
         return "playing: " + string.Join(", ", sounds.Concat(clips)) + "\n"
             + "shown: " + string.Join(", ", models) + "; Canvas: " + string.Join(", ", canvas) + "\n"
             + "buttons: " + string.Join(", ", buttons);
     }
+
+    // Where a shown model stands, how it is turned and its size: the scripts scale all three axes alike.
+    static string Pose(Transform t) =>
+        " at (" + Figures(t.position) + ") turned (" + Figures(t.eulerAngles) + ") scale " + Figure(t.localScale.x);
+
+    static string Figures(Vector3 v) => Figure(v.x) + ", " + Figure(v.y) + ", " + Figure(v.z);
+
+    // At most two decimals; adding 0 turns a rounded -0 into 0.
+    static string Figure(float f) => (Math.Round(f, 2) + 0).ToString(CultureInfo.InvariantCulture);
 
     static string PathOf(GameObject o) => o.transform.parent == null ? o.name : PathOf(o.transform.parent.gameObject) + "/" + o.name;
 }
