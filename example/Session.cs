@@ -183,10 +183,12 @@ public class Session
         switch (words[0])
         {
             case "see":
+            case "extend":
             case "lose":
                 if (!Cards.TryGetValue(arg, out var card))
                     return "no card " + arg;
-                card.GetComponent<TrackableBehaviour>().ReportStatus(words[0] == "see" ? TrackableBehaviour.Status.TRACKED : TrackableBehaviour.Status.NO_POSE);
+                card.GetComponent<TrackableBehaviour>().ReportStatus(words[0] == "see" ? TrackableBehaviour.Status.TRACKED
+                    : words[0] == "extend" ? TrackableBehaviour.Status.EXTENDED_TRACKED : TrackableBehaviour.Status.NO_POSE);
                 Frame();
                 break;
             case "tap" when words.Length == 3 && float.TryParse(words[1], CultureInfo.InvariantCulture, out var x) && float.TryParse(words[2], CultureInfo.InvariantCulture, out var y):

@@ -71,8 +71,8 @@ namespace UnityEngine
         // The first enabled camera on an active object tagged "MainCamera".
         public static Camera main => FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled && c.gameObject.tag == "MainCamera");
 
-        // The stand-in renders with the main camera alone.
-        public static Camera current => main;
+        // As in Unity, set only inside a camera's render callbacks; the stand-in renders nothing.
+        public static Camera current => null;
 
         // Pixels from the bottom left, and z units in front of the camera, to a point in the world.
         public Vector3 ScreenToWorldPoint(Vector3 position)

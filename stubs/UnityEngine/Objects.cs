@@ -143,7 +143,11 @@ namespace UnityEngine
             set => localRotation = parent == null ? value : Num.Quaternion.Inverse(parent.rotation) * value;
         }
 
-        public Vector3 localEulerAngles => Euler(localRotation);
+        public Vector3 localEulerAngles
+        {
+            get => Euler(localRotation);
+            set => localRotation = Rotation(value);
+        }
 
         public Vector3 eulerAngles
         {

@@ -54,8 +54,23 @@ namespace UnityEngine
             foreach (var routine in coroutines.ToList())
                 if (!(routine.Current is WWW www && !www.isDone) && !routine.MoveNext())
                     coroutines.Remove(routine);
-            foreach (var script in Scripts())
-                script.Call("OnGUI");
+            // As in Unity, OnGUI runs for each GUI event: the key, the tap and Repaint, each after a Layout.
+            var events = new List<Event>();
+            if (down != null)
+                events.Add(new Event { type = EventType.KeyDown });
+            if (up != null)
+                events.Add(new Event { type = EventType.KeyUp });
+            if (tapAt != null)
+                events.AddRange(new[] { new Event { type = EventType.MouseDown }, new Event { type = EventType.MouseUp } });
+            events.Add(new Event { type = EventType.Repaint });
+            foreach (var e in events)
+                foreach (var pass in new[] { new Event { type = EventType.Layout }, e })
+                {
+                    Event.current = pass;
+                    foreach (var script in Scripts())
+                        script.Call("OnGUI");
+                }
+            Event.current = null;
             foreach (var path in screenshots)
                 Application.WriteBlankPng(path);
             screenshots.Clear();

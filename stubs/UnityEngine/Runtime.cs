@@ -42,15 +42,27 @@ namespace UnityEngine
         public static bool GetKeyUp(KeyCode key) => PlayerLoop.keyUp == key;
     }
 
+    public enum EventType { MouseDown, MouseUp, KeyDown, KeyUp, Repaint, Layout }
+
+    // The GUI event that OnGUI is called for; OnGUI runs once for each event of a frame.
+    public class Event
+    {
+        public EventType type;
+
+        public static Event current { get; internal set; }
+    }
+
     public static class GUI
     {
         public static Color backgroundColor { get; set; } = new Color(1, 1, 1, 1);
 
-        // True in the frame of a tap inside it; as in Unity, one button takes the tap.
+        // Drawn in the Repaint event; true in the MouseUp event of a tap inside it; as in Unity, one
+        // button takes the tap.
         public static bool Button(Rect position, Texture2D image)
         {
-            PlayerLoop.buttonsDrawn.Add(image);
-            if (PlayerLoop.tap is not var (x, y) || !position.Contains(x, y))
+            if (Event.current.type == EventType.Repaint)
+                PlayerLoop.buttonsDrawn.Add(image);
+            if (Event.current.type != EventType.MouseUp || PlayerLoop.tap is not var (x, y) || !position.Contains(x, y))
                 return false;
             PlayerLoop.tap = null;
             return true;
