@@ -60,7 +60,10 @@ public class Nosescript : MonoBehaviour, ITrackableEventHandler
             MyButton.SetActive(true);
             ObjButton.SetActive(true);
             // Play audio when target is found
-            AllAudio.Play();
+            if (previousStatus != TrackableBehaviour.Status.DETECTED &&
+                previousStatus != TrackableBehaviour.Status.TRACKED &&
+                previousStatus != TrackableBehaviour.Status.EXTENDED_TRACKED)
+                AllAudio.Play();
             // Find fails if the scene has no active object named "Canvas" or it has no direct
             // child "MSG"; the same lookup runs in both branches.
             GameObject canvasObject = GameObject.Find("Canvas");

@@ -58,9 +58,13 @@ public class Stomachscript : MonoBehaviour, ITrackableEventHandler
             isButton.SetActive(true);
             MyButton.SetActive(true);
             ObjButton.SetActive(true);
-            // AllAudio is the narration that starts on detection. Each button handler stops it
-            // before playing its own clip.
-            AllAudio.Play();
+            // AllAudio is the narration that starts when the picture comes into view, not on a
+            // change between the three statuses. Each button handler stops it before playing its
+            // own clip.
+            if (previousStatus != TrackableBehaviour.Status.DETECTED &&
+                previousStatus != TrackableBehaviour.Status.TRACKED &&
+                previousStatus != TrackableBehaviour.Status.EXTENDED_TRACKED)
+                AllAudio.Play();
 
             // The lookup runs by name on every change. It needs an object named "Canvas" with a
             // direct child "MSG", which is the prompt shown while nothing is tracked.

@@ -217,9 +217,12 @@ public class ThreeScript: MonoBehaviour, ITrackableEventHandler
             mGUIbutton = true;
             mObj1button = true;
             Obj1.transform.localScale = new Vector3(Objscale.x,Objscale.y,Objscale.z);
-            // English narration starts automatically on each detection, whatever language is
-            // selected.
-            allobj1sound.Play ();                
+            // English narration starts automatically when the card comes into view, whatever
+            // language is selected; a change between the three statuses does not restart it.
+            if (previousStatus != TrackableBehaviour.Status.DETECTED &&
+                previousStatus != TrackableBehaviour.Status.TRACKED &&
+                previousStatus != TrackableBehaviour.Status.EXTENDED_TRACKED)
+                allobj1sound.Play ();                
             OnTrackingFound ();
             counter1();
             GameObject canvas  = GameObject.Find("Canvas");
@@ -247,7 +250,7 @@ public class ThreeScript: MonoBehaviour, ITrackableEventHandler
             // reset from the Start snapshot. This puts the figure back in its base pose for each
             // new detection.
             Object.transform.localScale = new Vector3(ObjectScale.x,ObjectScale.y,ObjectScale.z);
-            Object.transform.eulerAngles = new Vector3(ObjectRotationX,ObjectRotationY,ObjectRotationZ);
+            Object.transform.localEulerAngles = new Vector3(ObjectRotationX,ObjectRotationY,ObjectRotationZ);
             Object.transform.localPosition = new Vector3(ObjectPosition.x,ObjectPosition.y,ObjectPosition.z);
         }
         else
@@ -338,10 +341,10 @@ public class ThreeScript: MonoBehaviour, ITrackableEventHandler
     private void Screenshot ()
     {
         Screen_Shot_Count++;
-        // The name combines the card name with a timestamp to the second. "hh" is the 12-hour
+        // The name combines the card name with a timestamp to the second. "HH" is the 24-hour
         // clock. Example: the Nurse card at 3:05:09 PM gives "ABCLearn_Nurse_" followed by the
-        // date and "-03-05-09.png".
-        Screen_Shot_File_Name = "ABCLearn_" + mTracker.TrackableName + "_" + DateTime.Now.ToString("yyyy-MM-dd-hh-mm-ss") + ".png";
+        // date and "-15-05-09.png".
+        Screen_Shot_File_Name = "ABCLearn_" + mTracker.TrackableName + "_" + DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + ".png";
         // A bare file name is written under Application.persistentDataPath on Android. The file
         // appears at the end of the frame, not right away, which is why OnGUI waits for it before
         // moving it.
@@ -403,16 +406,18 @@ public class ThreeScript: MonoBehaviour, ITrackableEventHandler
 
             // The Return key also triggers this branch. The same key press satisfies the
             // local-language check below as well.
-            if (Input.GetKeyDown(KeyCode.Return) || GUI.Button (new Rect (Screen.width -spellphowidth, Screen.height - spellphoheight * 1.9f, spellphowidth, spellphoheight), lang))
+            if (Input.GetKeyDown(KeyCode.Return) && Event.current.type == EventType.Repaint || GUI.Button (new Rect (Screen.width -spellphowidth, Screen.height - spellphoheight * 1.9f, spellphowidth, spellphoheight), lang))
              {
                 // Counts an English narration play for the current card.
                 defaultlangcounter ();
                 allobj1sound.Play ();   
                 allobj1soundTelugu.Stop ();
+                allobj1soundHindi.Stop ();
+                allobj1soundUS.Stop ();
             }
             // Dropdown index picks the narration. 0 plays Telugu, 1 plays Hindi and 2 plays the US
             // recording. Any other index only counts, with no sound change.
-            if (Input.GetKeyDown(KeyCode.Return) || GUI.Button (new Rect (Screen.width -spellphowidth, Screen.height - spellphoheight * 2.9f, spellphowidth, spellphoheight), secondlang))
+            if (Input.GetKeyDown(KeyCode.Return) && Event.current.type == EventType.Repaint || GUI.Button (new Rect (Screen.width -spellphowidth, Screen.height - spellphoheight * 2.9f, spellphowidth, spellphoheight), secondlang))
             {
                 locallangcounter ();
                 // Each branch stops the other narration sources, so only one plays at a time.
@@ -528,11 +533,11 @@ public class ThreeScript: MonoBehaviour, ITrackableEventHandler
             // Each keypad press changes Obj1's scale by scaling (0.01 by default) on all three
             // axes. No bound is applied here, and the next detection resets the scale to the Start
             // value.
-            if (Input.GetKeyDown(KeyCode.KeypadPlus))
+            if (Input.GetKeyDown(KeyCode.KeypadPlus) && Event.current.type == EventType.Repaint)
             {
                 Obj1.transform.localScale += new Vector3 (scaling,scaling,scaling);
             }
-            if (Input.GetKeyDown(KeyCode.KeypadMinus))
+            if (Input.GetKeyDown(KeyCode.KeypadMinus) && Event.current.type == EventType.Repaint)
             {
                 Obj1.transform.localScale += new Vector3 (-scaling,-scaling,-scaling);
             }

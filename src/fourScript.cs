@@ -294,7 +294,7 @@ public class fourScript : MonoBehaviour, ITrackableEventHandler
                 // screen centre, 20 units past the near clip plane (for example 20.3 when
                 // nearClipPlane is 0.3), and then turned to face the camera.
                 Obj1.transform.localPosition = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width / 2, Screen.height / 2, Camera.main.nearClipPlane + 20));
-                Obj1.transform.LookAt(Camera.current.transform.position, Camera.current.transform.up);
+                Obj1.transform.LookAt(Camera.main.transform.position, Camera.main.transform.up);
 
             }
             else
@@ -376,9 +376,9 @@ public class fourScript : MonoBehaviour, ITrackableEventHandler
     {
 
         Screen_Shot_Count++;
-        // "hh" is the 12-hour clock with no AM/PM marker, so captures at 09:15:00 and 21:15:00 on
-        // the same day produce the same name.
-        Screen_Shot_File_Name = "ABCLearn_" + mTracker.TrackableName + "_" + System.DateTime.Now.ToString("yyyy-MM-dd-hh-mm-ss") + ".png";
+        // "HH" is the 24-hour clock, so captures at 09:15:00 and 21:15:00 on the same day get
+        // different names.
+        Screen_Shot_File_Name = "ABCLearn_" + mTracker.TrackableName + "_" + System.DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + ".png";
         Application.CaptureScreenshot((Screen_Shot_File_Name));
         // This expects an object named "camsound" with an AudioSource to play the shutter sound.
         GameObject xxxx = GameObject.Find("camsound");
@@ -413,12 +413,12 @@ public class fourScript : MonoBehaviour, ITrackableEventHandler
 
             // At 1920x1080 this button sits at x = 1555.2 and y = 1080 - 172.8*1.9 = 751.68, in
             // the bottom-right column.
-            if (Input.GetKeyDown(KeyCode.Return) || GUI.Button(new Rect(Screen.width - spellphowidth, Screen.height - (spellphoheight * 1.9f), (spellphowidth), spellphoheight), lang))
+            if (Input.GetKeyDown(KeyCode.Return) && Event.current.type == EventType.Repaint || GUI.Button(new Rect(Screen.width - spellphowidth, Screen.height - (spellphoheight * 1.9f), (spellphowidth), spellphoheight), lang))
             {
 
                 // Input.GetKeyDown stays true for the whole frame, and OnGUI runs once for each
-                // GUI event in that frame. A single Return press can therefore run this block, and
-                // the one below, more than once.
+                // GUI event in that frame, so keys are taken in the Repaint event alone: a single
+                // Return press runs this block, and the one below, once.
                 defaultlangcounter();
                 allobj1soundInd.Play();
                 string animationName = mTracker.TrackableName.ToString();
@@ -429,7 +429,7 @@ public class fourScript : MonoBehaviour, ITrackableEventHandler
             }
             // This button is one button-height above the previous one: y = 1080 - 172.8*2.9 =
             // 582.08 at 1920x1080.
-            if (Input.GetKeyDown(KeyCode.Return) || GUI.Button(new Rect(Screen.width - spellphowidth, Screen.height - (spellphoheight * 2.9f), (spellphowidth), spellphoheight), secondlang))
+            if (Input.GetKeyDown(KeyCode.Return) && Event.current.type == EventType.Repaint || GUI.Button(new Rect(Screen.width - spellphowidth, Screen.height - (spellphoheight * 2.9f), (spellphowidth), spellphoheight), secondlang))
             {
                 locallangcounter();
                 // Dropdown index 0 plays Telugu, 1 plays Hindi and 2 plays the US clip. Any other
@@ -477,11 +477,11 @@ public class fourScript : MonoBehaviour, ITrackableEventHandler
 
             // Each key press changes the scale by "scaling" on all three axes. At the default of
             // 0.01, five Up presses add 0.05.
-            if (Input.GetKeyDown(KeyCode.UpArrow))
+            if (Input.GetKeyDown(KeyCode.UpArrow) && Event.current.type == EventType.Repaint)
             {
                 Obj1.transform.localScale = Obj1.transform.localScale + new Vector3(scaling, scaling, scaling);
             }
-            if (Input.GetKeyDown(KeyCode.DownArrow))
+            if (Input.GetKeyDown(KeyCode.DownArrow) && Event.current.type == EventType.Repaint)
             {
                 Obj1.transform.localScale = Obj1.transform.localScale + new Vector3(-scaling, -scaling, -scaling);
             }
@@ -490,14 +490,14 @@ public class fourScript : MonoBehaviour, ITrackableEventHandler
         {
             GUI.backgroundColor = Color.clear;
 
-            if (Input.GetKeyDown(KeyCode.Return) || GUI.Button(new Rect(Screen.width - spellphowidth, Screen.height - (spellphoheight * 1.9f), (spellphowidth), spellphoheight), lang))
+            if (Input.GetKeyDown(KeyCode.Return) && Event.current.type == EventType.Repaint || GUI.Button(new Rect(Screen.width - spellphowidth, Screen.height - (spellphoheight * 1.9f), (spellphowidth), spellphoheight), lang))
             {
                 defaultlangcounter();
                 allobj1soundInd.Play();
                 string animationName = mTracker.TrackableName.ToString();
                 Obj1.GetComponent<Animation>().Play(animationName);
             }
-            if (Input.GetKeyDown(KeyCode.Return) || GUI.Button(new Rect(Screen.width - spellphowidth, Screen.height - (spellphoheight * 2.9f), (spellphowidth), spellphoheight), secondlang))
+            if (Input.GetKeyDown(KeyCode.Return) && Event.current.type == EventType.Repaint || GUI.Button(new Rect(Screen.width - spellphowidth, Screen.height - (spellphoheight * 2.9f), (spellphowidth), spellphoheight), secondlang))
             {
                 locallangcounter();
 
@@ -540,11 +540,11 @@ public class fourScript : MonoBehaviour, ITrackableEventHandler
                 wordsound4US.Play();
             }
 
-            if (Input.GetKeyDown(KeyCode.UpArrow))
+            if (Input.GetKeyDown(KeyCode.UpArrow) && Event.current.type == EventType.Repaint)
             {
                 Obj1.transform.localScale = Obj1.transform.localScale + new Vector3(scaling, scaling, scaling);
             }
-            if (Input.GetKeyDown(KeyCode.DownArrow))
+            if (Input.GetKeyDown(KeyCode.DownArrow) && Event.current.type == EventType.Repaint)
             {
                 Obj1.transform.localScale = Obj1.transform.localScale + new Vector3(-scaling, -scaling, -scaling);
             }

@@ -45,6 +45,8 @@ public class ProfessionTests
             session.Run($"tap {x} 1000");
             Assert.Equal(new[] { word }, session.Playing("Judge"));
         }
+        session.Run("extend Judge");
+        Assert.Equal(new[] { "wordsound3" }, session.Playing("Judge"));
 
         session.Run("key KeypadPlus");
         Assert.Equal(1.01, judge.Obj1.transform.localScale.x, 3);

@@ -21,6 +21,8 @@ public class SentenceTests
             session.Run($"click {card}.{word}");
             Assert.Equal(new[] { clip }, session.Playing(card));
         }
+        session.Run("extend " + card);
+        Assert.Equal(new[] { "Obj4Audio" }, session.Playing(card));
 
         session.Run("lose " + card);
         Assert.False(model.enabled);
