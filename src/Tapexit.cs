@@ -23,8 +23,8 @@ public class Tapexit : MonoBehaviour
         if (Input.GetKeyUp(KeyCode.Escape))
         {
             exitCount++;
-            GameObject gameObject = GameObject.Find("Canvas");
-            gameObject.transform.Find("back").gameObject.SetActive(true);
+            GameObject canvas = GameObject.Find("Canvas");
+            canvas.transform.Find("back").gameObject.SetActive(true);
             Invoke("disableDoubleClick", 1.0f);
         }
 
@@ -42,8 +42,8 @@ public class Tapexit : MonoBehaviour
     private void disableDoubleClick()
     {
         exitCount = 0;
-        GameObject gameObject = GameObject.Find("Canvas");
-        gameObject.transform.Find("back").gameObject.SetActive(false);
+        GameObject canvas = GameObject.Find("Canvas");
+        canvas.transform.Find("back").gameObject.SetActive(false);
     }
 
 }

@@ -68,8 +68,8 @@ public class Thighscript : MonoBehaviour, ITrackableEventHandler
 
             // The lookup runs by name on every change. It needs an object named "Canvas" with a
             // direct child "MSG", which is the prompt shown while nothing is tracked.
-            GameObject gameObject = GameObject.Find("Canvas");
-            gameObject.transform.Find("MSG").gameObject.SetActive(false);
+            GameObject canvas = GameObject.Find("Canvas");
+            canvas.transform.Find("MSG").gameObject.SetActive(false);
         }
         else
         {
@@ -86,8 +86,8 @@ public class Thighscript : MonoBehaviour, ITrackableEventHandler
             Obj4Audio.Stop();
             AllAudio.Stop();
 
-            GameObject gameObject = GameObject.Find("Canvas");
-            gameObject.transform.Find("MSG").gameObject.SetActive(true);
+            GameObject canvas = GameObject.Find("Canvas");
+            canvas.transform.Find("MSG").gameObject.SetActive(true);
         }
     }
 

@@ -231,10 +231,10 @@ public class ThreeScript: MonoBehaviour, ITrackableEventHandler
             canvas.transform.Find("MSG").gameObject.SetActive(false);
             Object.GetComponent<Animation>().enabled = true;
             Animation anim = Object.GetComponent<Animation>();
-            string name = mTracker.TrackableName;
+            string cardName = mTracker.TrackableName;
             // The card named "FireMan" stops both animations instead of playing. The clip speed
             // below is still set for it.
-            if (name == "FireMan")
+            if (cardName == "FireMan")
             {
                 Object.GetComponent<Animation>().Stop();
                 Obj1.GetComponent<Animation>().Stop();
@@ -350,8 +350,8 @@ public class ThreeScript: MonoBehaviour, ITrackableEventHandler
         // moving it.
         Application.CaptureScreenshot (Screen_Shot_File_Name);
         // Needs a scene object named "camsound" with an AudioSource for the shutter sound.
-        GameObject S1 = GameObject.Find ("camsound");
-        S1.gameObject.GetComponent<AudioSource> ().Play ();
+        GameObject camsound = GameObject.Find ("camsound");
+        camsound.gameObject.GetComponent<AudioSource> ().Play ();
         // Tells OnGUI that a file is pending and should be moved into the gallery folder once it
         // exists.
         Shot_Taken = true;
@@ -392,14 +392,14 @@ public class ThreeScript: MonoBehaviour, ITrackableEventHandler
             // captured file exists, so a slow write is simply retried.
             if (Shot_Taken)
             {
-                string p1 = System.IO.Path.Combine(Application.persistentDataPath, Screen_Shot_File_Name);
+                string capturedPath = System.IO.Path.Combine(Application.persistentDataPath, Screen_Shot_File_Name);
                 // Must match the folder created in Start.
-                string p2 = "/mnt/sdcard/DCIM/ABCLearn/" + Screen_Shot_File_Name;
-                if (File.Exists(p1))
+                string galleryPath = "/mnt/sdcard/DCIM/ABCLearn/" + Screen_Shot_File_Name;
+                if (File.Exists(capturedPath))
                 {
                     // File.Move throws if the destination already exists. Two shots of the same
                     // card within one second share a name.
-                    File.Move(p1,p2);
+                    File.Move(capturedPath,galleryPath);
                     Shot_Taken = false;
                 }
             }

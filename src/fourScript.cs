@@ -238,9 +238,9 @@ public class fourScript : MonoBehaviour, ITrackableEventHandler
             OnTrackingFound();
             // This expects a root object named "Canvas" with a child named "MSG"; if either is
             // missing, Find returns null and the next line throws.
-            GameObject eee = GameObject.Find("Canvas");
+            GameObject canvas = GameObject.Find("Canvas");
 
-            eee.transform.Find("MSG").gameObject.SetActive(false);
+            canvas.transform.Find("MSG").gameObject.SetActive(false);
 
             counter1();
             // Every object tagged "fourscript" has its model hidden and its mGUIbutton cleared, so
@@ -309,8 +309,8 @@ public class fourScript : MonoBehaviour, ITrackableEventHandler
             allobj1soundInd.Stop();
             allobj1US.Stop(); wordsound1US.Stop(); wordsound2US.Stop(); wordsound3US.Stop(); wordsound4US.Stop();
             allobj1soundTelugu.Stop(); allobj1Hindi.Stop();
-            GameObject ee = GameObject.Find("Canvas");
-            ee.transform.Find("MSG").gameObject.SetActive(false);
+            GameObject canvas = GameObject.Find("Canvas");
+            canvas.transform.Find("MSG").gameObject.SetActive(false);
 
 
         }
@@ -381,8 +381,8 @@ public class fourScript : MonoBehaviour, ITrackableEventHandler
         Screen_Shot_File_Name = "ABCLearn_" + mTracker.TrackableName + "_" + System.DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + ".png";
         Application.CaptureScreenshot((Screen_Shot_File_Name));
         // This expects an object named "camsound" with an AudioSource to play the shutter sound.
-        GameObject xxxx = GameObject.Find("camsound");
-        xxxx.gameObject.GetComponent<AudioSource>().Play();
+        GameObject camsound = GameObject.Find("camsound");
+        camsound.gameObject.GetComponent<AudioSource>().Play();
         Shot_Taken = true;
 
         // The guard keeps rapid repeated shots from stacking several EnableGUI calls; only one is
