@@ -147,7 +147,7 @@ public class SaveData : MonoBehaviour
     {
         // The header is appended on every launch, so one file gathers a block for each session and
         // the server receives the whole history each time.
-        Save1();
+        SaveHeader();
     }
 
     // Update is called once per frame
@@ -269,7 +269,7 @@ public class SaveData : MonoBehaviour
         StreamWriter stwriter = new StreamWriter(path, true);
 
         // Each row is "D,part,card count,local count", e.g. "D,Head,3,1", giving four fields
-        // against the five-column header written in Save1.
+        // against the five-column header written in SaveHeader.
         stwriter.WriteLine("D,Head,"+Head_CardCount+","+Head_LocalLang_Count);
         stwriter.WriteLine("D,Forehead,"+Forehead_CardCount+","+Forehead_LocalLang_Count);
         stwriter.WriteLine("D,Eye,"+Eye_CardCount+","+Eye_LocalLang_Count);
@@ -381,7 +381,7 @@ public class SaveData : MonoBehaviour
     /// Writes the session header: one line of date, start time and device details, then a column
     /// title line.
     /// </summary>
-    public void Save1()
+    public void SaveHeader()
     {
 
 

@@ -208,7 +208,7 @@ public class ThreeScript: MonoBehaviour, ITrackableEventHandler
         TrackableBehaviour.Status newStatus)
     {
         // All three statuses count as "found". Every callback carrying one of them runs the whole
-        // block, including counter1. A change between two of these statuses therefore counts as
+        // block, including cardcounter. A change between two of these statuses therefore counts as
         // another view.
         if (newStatus == TrackableBehaviour.Status.DETECTED ||
             newStatus == TrackableBehaviour.Status.TRACKED ||
@@ -224,7 +224,7 @@ public class ThreeScript: MonoBehaviour, ITrackableEventHandler
                 previousStatus != TrackableBehaviour.Status.EXTENDED_TRACKED)
                 allobj1sound.Play ();                
             OnTrackingFound ();
-            counter1();
+            cardcounter();
             GameObject canvas  = GameObject.Find("Canvas");
             // Finds "Canvas" and its child "MSG" by name on every state change. Both must exist in
             // the scene under these exact names, or this line throws.
@@ -863,7 +863,7 @@ public class ThreeScript: MonoBehaviour, ITrackableEventHandler
     /// View counter called on each "found" callback, using the same exact-name mapping. A card that
     /// drops out and is found again counts twice.
     /// </summary>
-    public void counter1()
+    public void cardcounter()
     {
         if (mTracker.TrackableName == "Nurse")
         {        

@@ -242,7 +242,7 @@ public class fourScript : MonoBehaviour, ITrackableEventHandler
 
             canvas.transform.Find("MSG").gameObject.SetActive(false);
 
-            counter1();
+            cardcounter();
             // Every object tagged "fourscript" has its model hidden and its mGUIbutton cleared, so
             // only the most recently found card keeps its buttons and model. The array may include
             // this object, which is why Obj1 is switched back on after the loop.
@@ -879,7 +879,7 @@ public class fourScript : MonoBehaviour, ITrackableEventHandler
     /// This counts detections of the current card. It runs on every DETECTED, TRACKED or
     /// EXTENDED_TRACKED notification, so losing and regaining the card counts again.
     /// </summary>
-    public void counter1()
+    public void cardcounter()
     {
         if (mTracker.TrackableName == "forehead")
         {
