@@ -303,7 +303,7 @@ public class SaveData : MonoBehaviour
 
         // The "F" line closes one session block; the time is labelled SaveTime to tell it from the
         // StartTime in the header.
-        stwriter.WriteLine("F" + "," + "ABCBodyParts " + "Date:" + date + "," + "SaveTime:" + savetime + "");
+        stwriter.WriteLine("F,ABCBodyParts Date:" + date + ",SaveTime:" + savetime);
         // The writer is closed before the upload reads the file, so every row is flushed to disk
         // first.
         stwriter.Close();
@@ -396,7 +396,7 @@ public class SaveData : MonoBehaviour
         StreamWriter stwriter = new StreamWriter(path, true);
         // Fields are joined with commas and not quoted, so a comma inside the device model or OS
         // string would split that field.
-        stwriter.WriteLine("H" + "," + "ABCBodyParts Date:" + date + "," + "StartTime:" + savetime + "" + "," + "Device ID:" + deviceid + "," + "Device Model:" + device_model + "," + "Device OS:" + device_OS);
+        stwriter.WriteLine("H,ABCBodyParts Date:" + date + ",StartTime:" + savetime + ",Device ID:" + deviceid + ",Device Model:" + device_model + ",Device OS:" + device_OS);
         stwriter.WriteLine("H,Card Name ,Card Count,LocalLang Count,Capital Count");
         stwriter.Close();
         Debug.Log("File Created Successfully");

@@ -159,7 +159,7 @@ public class ThreeScript: MonoBehaviour, ITrackableEventHandler
     {
         // Snapshot of Obj1's scale from the editor. Each detection restores it, so keypad scaling
         // made while the card was last visible does not carry over.
-        Objscale = (Obj1.transform.localScale);
+        Objscale = Obj1.transform.localScale;
         mTracker = GetComponent<TrackableBehaviour> ();
         // Without a TrackableBehaviour on this object no events arrive. The OnGUI buttons then
         // never appear, because mGUIbutton stays false.
@@ -174,7 +174,7 @@ public class ThreeScript: MonoBehaviour, ITrackableEventHandler
         }
         // Restores the language chosen in an earlier session. PlayerPrefs.GetInt returns 0 when
         // the key was never saved, so the first run starts on option 0.
-        dropdownindex.GetComponent<Dropdown>().value = PlayerPrefs.GetInt("selectedvalue");
+        dropdownindex.value = PlayerPrefs.GetInt("selectedvalue");
         // A value of 2 waits for every second vertical blank, so a 60 Hz screen runs at about 30
         // frames per second.
         QualitySettings.vSyncCount = 2;
@@ -196,7 +196,7 @@ public class ThreeScript: MonoBehaviour, ITrackableEventHandler
         spellphoheight = Screen.height * 0.16f;
         buttonwidth = Screen.width * 0.16f;
         buttonheight = Screen.height * 0.16f;
-        dropdownvalue = dropdownindex.GetComponent<Dropdown> ().value;
+        dropdownvalue = dropdownindex.value;
         // Saves the dropdown value every frame, so the next Start can restore the choice. The save
         // is not tied to the moment the value changes.
         PlayerPrefs.SetInt("selectedvalue", dropdownvalue);
@@ -216,7 +216,7 @@ public class ThreeScript: MonoBehaviour, ITrackableEventHandler
         {
             mGUIbutton = true;
             mObj1button = true;
-            Obj1.transform.localScale = new Vector3(Objscale.x,Objscale.y,Objscale.z);
+            Obj1.transform.localScale = Objscale;
             // English narration starts automatically when the card comes into view, whatever
             // language is selected; a change between the three statuses does not restart it.
             if (previousStatus != TrackableBehaviour.Status.DETECTED &&
@@ -249,9 +249,9 @@ public class ThreeScript: MonoBehaviour, ITrackableEventHandler
             // Order matters. Animation is started first, then scale, rotation and position are
             // reset from the Start snapshot. This puts the figure back in its base pose for each
             // new detection.
-            Object.transform.localScale = new Vector3(ObjectScale.x,ObjectScale.y,ObjectScale.z);
+            Object.transform.localScale = ObjectScale;
             Object.transform.localEulerAngles = new Vector3(ObjectRotationX,ObjectRotationY,ObjectRotationZ);
-            Object.transform.localPosition = new Vector3(ObjectPosition.x,ObjectPosition.y,ObjectPosition.z);
+            Object.transform.localPosition = ObjectPosition;
         }
         else
         {
@@ -351,7 +351,7 @@ public class ThreeScript: MonoBehaviour, ITrackableEventHandler
         Application.CaptureScreenshot (Screen_Shot_File_Name);
         // Needs a scene object named "camsound" with an AudioSource for the shutter sound.
         GameObject camsound = GameObject.Find ("camsound");
-        camsound.gameObject.GetComponent<AudioSource> ().Play ();
+        camsound.GetComponent<AudioSource> ().Play ();
         // Tells OnGUI that a file is pending and should be moved into the gallery folder once it
         // exists.
         Shot_Taken = true;
@@ -373,9 +373,7 @@ public class ThreeScript: MonoBehaviour, ITrackableEventHandler
     {
         if (mGUIbutton)
         {
-            Color oldbackgroundcolors = GUI.backgroundColor;
-            // Clear background so only the button textures show. The previous colour is saved but
-            // never restored.
+            // Clear background so only the button textures show.
             GUI.backgroundColor = Color.clear;
             // Snap button at the top-right, sitting one button height plus 10 px below the top
             // edge.

@@ -178,7 +178,7 @@ public class fourScript : MonoBehaviour, ITrackableEventHandler
         }
         // This restores the language chosen in an earlier session. GetInt returns 0 when the key
         // has never been saved, so Telugu is the first-run default.
-        dropdownindex.GetComponent<Dropdown>().value = PlayerPrefs.GetInt("selectedvalue");
+        dropdownindex.value = PlayerPrefs.GetInt("selectedvalue");
 
 
         // A value of 2 presents every second vertical blank, which gives 30 frames per second on a
@@ -205,12 +205,12 @@ public class fourScript : MonoBehaviour, ITrackableEventHandler
         // Sizes are recomputed every frame so the buttons follow rotation and resolution changes.
         // At 1920x1080 the language buttons are 364.8 by 172.8 pixels, and the word buttons use
         // the same size.
-        spellphowidth = (Screen.width) * 0.19f;
-        spellphoheight = (Screen.height) * 0.16f;
-        buttonwidth = (Screen.width) * 0.16f;
-        buttonheight = (Screen.height) * 0.16f;
+        spellphowidth = Screen.width * 0.19f;
+        spellphoheight = Screen.height * 0.16f;
+        buttonwidth = Screen.width * 0.16f;
+        buttonheight = Screen.height * 0.16f;
 
-        dropdownvalue = dropdownindex.GetComponent<Dropdown>().value;
+        dropdownvalue = dropdownindex.value;
         // The choice is written every frame, so whatever is selected when the app closes is what
         // Start restores next time.
         PlayerPrefs.SetInt("selectedvalue", dropdownvalue);
@@ -232,7 +232,7 @@ public class fourScript : MonoBehaviour, ITrackableEventHandler
             mObj1button = true;
             // The scale is reset to the value captured in Start, so any resizing done with the
             // arrow keys is undone each time the card is found again.
-            Obj1.transform.localScale = new Vector3(Objscale.x, Objscale.y, Objscale.z);
+            Obj1.transform.localScale = Objscale;
             allobj1soundInd.Play();
             gotpos = true;
             OnTrackingFound();
@@ -259,15 +259,15 @@ public class fourScript : MonoBehaviour, ITrackableEventHandler
             // Obj1 must be activated after the loop above; if the order were reversed, the loop
             // could hide this card's own model again.
             Obj1.SetActive(true);
-            Obj1.transform.localScale = new Vector3(Objscale.x, Objscale.y, Objscale.z);
+            Obj1.transform.localScale = Objscale;
             Obj1.transform.eulerAngles = new Vector3(ObjectRotationX, ObjectRotationY, ObjectRotationZ);
-            Obj1.transform.localPosition = new Vector3(ObjectPosition.x, ObjectPosition.y, ObjectPosition.z);
+            Obj1.transform.localPosition = ObjectPosition;
 
 
             Obj1.GetComponent<Animation>().enabled = true;
             // An animation clip named exactly like the trackable must exist on Obj1's Animation
             // component. The match is case-sensitive.
-            string animationName = mTracker.TrackableName.ToString();
+            string animationName = mTracker.TrackableName;
             Obj1.GetComponent<Animation>().Play(animationName);
         }
         else
@@ -379,10 +379,10 @@ public class fourScript : MonoBehaviour, ITrackableEventHandler
         // "HH" is the 24-hour clock, so captures at 09:15:00 and 21:15:00 on the same day get
         // different names.
         Screen_Shot_File_Name = "ABCLearn_" + mTracker.TrackableName + "_" + System.DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + ".png";
-        Application.CaptureScreenshot((Screen_Shot_File_Name));
+        Application.CaptureScreenshot(Screen_Shot_File_Name);
         // This expects an object named "camsound" with an AudioSource to play the shutter sound.
         GameObject camsound = GameObject.Find("camsound");
-        camsound.gameObject.GetComponent<AudioSource>().Play();
+        camsound.GetComponent<AudioSource>().Play();
         Shot_Taken = true;
 
         // The guard keeps rapid repeated shots from stacking several EnableGUI calls; only one is
@@ -413,7 +413,7 @@ public class fourScript : MonoBehaviour, ITrackableEventHandler
 
             // At 1920x1080 this button sits at x = 1555.2 and y = 1080 - 172.8*1.9 = 751.68, in
             // the bottom-right column.
-            if (Input.GetKeyDown(KeyCode.Return) && Event.current.type == EventType.Repaint || GUI.Button(new Rect(Screen.width - spellphowidth, Screen.height - (spellphoheight * 1.9f), (spellphowidth), spellphoheight), lang))
+            if (Input.GetKeyDown(KeyCode.Return) && Event.current.type == EventType.Repaint || GUI.Button(new Rect(Screen.width - spellphowidth, Screen.height - (spellphoheight * 1.9f), spellphowidth, spellphoheight), lang))
             {
 
                 // Input.GetKeyDown stays true for the whole frame, and OnGUI runs once for each
@@ -421,7 +421,7 @@ public class fourScript : MonoBehaviour, ITrackableEventHandler
                 // Return press runs this block, and the one below, once.
                 defaultlangcounter();
                 allobj1soundInd.Play();
-                string animationName = mTracker.TrackableName.ToString();
+                string animationName = mTracker.TrackableName;
                 Obj1.GetComponent<Animation>().Play(animationName);
 
 
@@ -429,7 +429,7 @@ public class fourScript : MonoBehaviour, ITrackableEventHandler
             }
             // This button is one button-height above the previous one: y = 1080 - 172.8*2.9 =
             // 582.08 at 1920x1080.
-            if (Input.GetKeyDown(KeyCode.Return) && Event.current.type == EventType.Repaint || GUI.Button(new Rect(Screen.width - spellphowidth, Screen.height - (spellphoheight * 2.9f), (spellphowidth), spellphoheight), secondlang))
+            if (Input.GetKeyDown(KeyCode.Return) && Event.current.type == EventType.Repaint || GUI.Button(new Rect(Screen.width - spellphowidth, Screen.height - (spellphoheight * 2.9f), spellphowidth, spellphoheight), secondlang))
             {
                 locallangcounter();
                 // Dropdown index 0 plays Telugu, 1 plays Hindi and 2 plays the US clip. Any other
@@ -458,19 +458,19 @@ public class fourScript : MonoBehaviour, ITrackableEventHandler
             // The four word buttons form a row along the bottom edge, each spaced one width apart.
             // At 1920 wide their x positions are 168.96, 533.76, 898.56 and 1263.36, and y is
             // 907.2.
-            if (GUI.Button(new Rect(Screen.width - spellphowidth * 4.8f, Screen.height - spellphoheight, (spellphowidth), spellphoheight), word1))
+            if (GUI.Button(new Rect(Screen.width - spellphowidth * 4.8f, Screen.height - spellphoheight, spellphowidth, spellphoheight), word1))
             {
                 wordsound1US.Play();
             }
-            if (GUI.Button(new Rect(Screen.width - spellphowidth * 3.8f, Screen.height - spellphoheight, (spellphowidth), spellphoheight), word2))
+            if (GUI.Button(new Rect(Screen.width - spellphowidth * 3.8f, Screen.height - spellphoheight, spellphowidth, spellphoheight), word2))
             {
                 wordsound2US.Play();
             }
-            if (GUI.Button(new Rect(Screen.width - spellphowidth * 2.8f, Screen.height - spellphoheight, (spellphowidth), spellphoheight), word3))
+            if (GUI.Button(new Rect(Screen.width - spellphowidth * 2.8f, Screen.height - spellphoheight, spellphowidth, spellphoheight), word3))
             {
                 wordsound3US.Play();
             }
-            if (GUI.Button(new Rect(Screen.width - spellphowidth * 1.8f, Screen.height - spellphoheight, (spellphowidth), spellphoheight), word4))
+            if (GUI.Button(new Rect(Screen.width - spellphowidth * 1.8f, Screen.height - spellphoheight, spellphowidth, spellphoheight), word4))
             {
                 wordsound4US.Play();
             }
@@ -490,14 +490,14 @@ public class fourScript : MonoBehaviour, ITrackableEventHandler
         {
             GUI.backgroundColor = Color.clear;
 
-            if (Input.GetKeyDown(KeyCode.Return) && Event.current.type == EventType.Repaint || GUI.Button(new Rect(Screen.width - spellphowidth, Screen.height - (spellphoheight * 1.9f), (spellphowidth), spellphoheight), lang))
+            if (Input.GetKeyDown(KeyCode.Return) && Event.current.type == EventType.Repaint || GUI.Button(new Rect(Screen.width - spellphowidth, Screen.height - (spellphoheight * 1.9f), spellphowidth, spellphoheight), lang))
             {
                 defaultlangcounter();
                 allobj1soundInd.Play();
-                string animationName = mTracker.TrackableName.ToString();
+                string animationName = mTracker.TrackableName;
                 Obj1.GetComponent<Animation>().Play(animationName);
             }
-            if (Input.GetKeyDown(KeyCode.Return) && Event.current.type == EventType.Repaint || GUI.Button(new Rect(Screen.width - spellphowidth, Screen.height - (spellphoheight * 2.9f), (spellphowidth), spellphoheight), secondlang))
+            if (Input.GetKeyDown(KeyCode.Return) && Event.current.type == EventType.Repaint || GUI.Button(new Rect(Screen.width - spellphowidth, Screen.height - (spellphoheight * 2.9f), spellphowidth, spellphoheight), secondlang))
             {
                 locallangcounter();
 
@@ -521,21 +521,21 @@ public class fourScript : MonoBehaviour, ITrackableEventHandler
 
             }
 
-            if (GUI.Button(new Rect(Screen.width - spellphowidth * 4.8f, Screen.height - spellphoheight, (spellphowidth), spellphoheight), word1))
+            if (GUI.Button(new Rect(Screen.width - spellphowidth * 4.8f, Screen.height - spellphoheight, spellphowidth, spellphoheight), word1))
             {
                 wordsound1US.Play();
             }
-            if (GUI.Button(new Rect(Screen.width - spellphowidth * 3.8f, Screen.height - spellphoheight, (spellphowidth), spellphoheight), word2))
+            if (GUI.Button(new Rect(Screen.width - spellphowidth * 3.8f, Screen.height - spellphoheight, spellphowidth, spellphoheight), word2))
             {
                 wordsound2US.Play();
             }
-            if (GUI.Button(new Rect(Screen.width - spellphowidth * 2.8f, Screen.height - spellphoheight, (spellphowidth), spellphoheight), word3))
+            if (GUI.Button(new Rect(Screen.width - spellphowidth * 2.8f, Screen.height - spellphoheight, spellphowidth, spellphoheight), word3))
             {
 
                 wordsound3US.Play();
 
             }
-            if (GUI.Button(new Rect(Screen.width - spellphowidth * 1.8f, Screen.height - spellphoheight, (spellphowidth), spellphoheight), word4))
+            if (GUI.Button(new Rect(Screen.width - spellphowidth * 1.8f, Screen.height - spellphoheight, spellphowidth, spellphoheight), word4))
             {
                 wordsound4US.Play();
             }
