@@ -165,8 +165,7 @@ public class ThreeScript: MonoBehaviour, ITrackableEventHandler
         // never appear, because mGUIbutton stays false.
         if (mTracker)
         mTracker.RegisterTrackableEventHandler (this);
-        // Screenshots end up in this folder. The literal is repeated in OnGUI, so both must change
-        // together.
+        // Screenshots end up in this folder; OnGUI moves each capture into it.
         folder = "/mnt/sdcard/DCIM/ABCLearn/";
         if (!Directory.Exists(folder))
         {        
@@ -391,8 +390,7 @@ public class ThreeScript: MonoBehaviour, ITrackableEventHandler
             if (Shot_Taken)
             {
                 string capturedPath = System.IO.Path.Combine(Application.persistentDataPath, Screen_Shot_File_Name);
-                // Must match the folder created in Start.
-                string galleryPath = "/mnt/sdcard/DCIM/ABCLearn/" + Screen_Shot_File_Name;
+                string galleryPath = folder + Screen_Shot_File_Name;
                 if (File.Exists(capturedPath))
                 {
                     // File.Move throws if the destination already exists. Two shots of the same
